@@ -196,11 +196,11 @@ namespace PoE_Hard_Mode
 
             string sHistoryString = lblRollHistory.Text;
             string Last2Rolls = sHistoryString + "   " + aiRoll.ToString();
-            // Each entry is three spaces plus one or two digits. Five two-digit entries fill 25
-            // chars; a sixth makes 30, and dropping 5 leaves 25.
+            // Each entry is three spaces plus one or two digits, so the oldest whole entry ends
+            // where the next entry's spaces begin.
             if (Last2Rolls.Length >= 26)
             {
-                Last2Rolls = Last2Rolls.Remove(0, 5);
+                Last2Rolls = Last2Rolls.Remove(0, Last2Rolls.IndexOf("   ", 3));
             }
             lblRollHistory.Text = Last2Rolls;
 
@@ -283,9 +283,9 @@ namespace PoE_Hard_Mode
                 return;
             }
             // The file text ends with the line break WriteLine wrote; only its first character
-            // sets the key.
+            // is the key.
             gCustomRollKeyBind = Char.ToUpper(sTempKeyBind.ToCharArray()[0]);
-            gsCustomRollKeyBind = sTempKeyBind.ToUpper();
+            gsCustomRollKeyBind = sTempKeyBind.Substring(0, 1).ToUpper();
             // Register Hotkey
             int aHotKey_ID = (int)KeyModifier.None;//current hotkey id
             // Frees id 0, registered by the constructor, before binding the loaded key.
