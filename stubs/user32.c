@@ -52,7 +52,22 @@ static void PostHotKey(KeyCode keycode)
     XFlush(gDisplay);
 }
 
-static void GrabKey(KeyCode keycode, int grab);
+static void GrabKey(KeyCode keycode, int grab)
+{
+    Window aRoot = DefaultRootWindow(gDisplay);
+    for (int i = 0; i < 4; i++)
+    {
+        if (grab)
+        {
+            XGrabKey(gDisplay, keycode, gLockMasks[i], aRoot, False, GrabModeAsync, GrabModeAsync);
+        }
+        else
+        {
+            XUngrabKey(gDisplay, keycode, gLockMasks[i], aRoot);
+        }
+    }
+    XSync(gDisplay, False);
+}
 
 /* Drops registration i, and ungrabs its key when no other registration uses it. */
 static void RemoveHotKey(int i)
@@ -127,23 +142,6 @@ static int FindHotKey(Window hWnd, int id)
         }
     }
     return -1;
-}
-
-static void GrabKey(KeyCode keycode, int grab)
-{
-    Window aRoot = DefaultRootWindow(gDisplay);
-    for (int i = 0; i < 4; i++)
-    {
-        if (grab)
-        {
-            XGrabKey(gDisplay, keycode, gLockMasks[i], aRoot, False, GrabModeAsync, GrabModeAsync);
-        }
-        else
-        {
-            XUngrabKey(gDisplay, keycode, gLockMasks[i], aRoot);
-        }
-    }
-    XSync(gDisplay, False);
 }
 
 int RegisterHotKey(void *hWnd, int id, int fsModifiers, int vk)
