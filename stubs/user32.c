@@ -5,7 +5,6 @@
 #include <X11/Xlib.h>
 #include <poll.h>
 #include <pthread.h>
-#include <stdlib.h>
 #include <unistd.h>
 
 #define WM_HOTKEY 0x0312
@@ -101,11 +100,14 @@ static void *HotKeyThread(void *arg)
             {
                 PostHotKey(aEvent.xkey.keycode);
             }
-            for (int i = giHotKeyCount - 1; aEvent.type == DestroyNotify && i >= 0; i--)
+            else if (aEvent.type == DestroyNotify)
             {
-                if (gHotKeys[i].hWnd == aEvent.xdestroywindow.window)
+                for (int i = giHotKeyCount - 1; i >= 0; i--)
                 {
-                    RemoveHotKey(i);
+                    if (gHotKeys[i].hWnd == aEvent.xdestroywindow.window)
+                    {
+                        RemoveHotKey(i);
+                    }
                 }
             }
         }
