@@ -61,10 +61,17 @@ namespace PoE_Hard_Mode
             {
                 // The timer callback runs on a thread-pool thread, so the label update is
                 // marshalled to the UI thread.
-                this.Invoke((MethodInvoker) delegate
+                try
                 {
-                    lblCurrentTime.Text = "Time:   " + sTime;
-                });
+                    this.Invoke((MethodInvoker) delegate
+                    {
+                        lblCurrentTime.Text = "Time:   " + sTime;
+                    });
+                }
+                catch (InvalidOperationException)
+                {
+                    // The form closed between the check and the call, so there is no clock to update.
+                }
             }
             
         }
@@ -143,11 +150,11 @@ namespace PoE_Hard_Mode
 
         protected override void WndProc(ref Message m)//Message m refrence
         {
+            base.WndProc(ref m);//call the parant class to preserver functionality
             if (!gbToggleOnOff)
             {
                 return;
             }
-            base.WndProc(ref m);//call the parant class to preserver functionality
             if (m.Msg == 0x0312)//check if Message is Hot key by its ID
                                //0x0312 is Hot key ID WM_HOTKEY
             {
@@ -176,6 +183,8 @@ namespace PoE_Hard_Mode
                 aSpeechSynth.Volume = 100;  // 0...100
                 aSpeechSynth.Rate = 1;     // -10...10
                 aSpeechSynth.SelectVoiceByHints(VoiceGender.Female, VoiceAge.Adult);
+                // Released once it has spoken; disposing it sooner would cut the speech off.
+                aSpeechSynth.SpeakCompleted += delegate { aSpeechSynth.Dispose(); };
                 aSpeechSynth.SpeakAsync("Winner");
 
                 giTotalTwenties += 1;

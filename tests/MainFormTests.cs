@@ -167,6 +167,10 @@ namespace PoE_Hard_Mode.Tests
                 aToggle.Checked = false;
                 Assert.Equal("Off", aToggle.Text);
                 Assert.False(PressRolls("z"));
+                // Off stops only the rolls: the form still handles its own messages, so a drag
+                // still moves it.
+                var aStart = aForm.Location;
+                Assert.Equal(new System.Drawing.Point(aStart.X + 100, aStart.Y + 50), Drag(Find<Label>(aForm, "lblCurrentTime")));
                 aToggle.Checked = true;
                 Assert.Equal("On", aToggle.Text);
                 Assert.True(PressRolls("z"));

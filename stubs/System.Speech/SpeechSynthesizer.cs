@@ -2,6 +2,7 @@
 // MainForm calls. SpeakAsync speaks through Debian's espeak-ng.
 using System.ComponentModel;
 using System.Diagnostics;
+using System.Threading;
 
 namespace System.Speech.Synthesis
 {
@@ -26,9 +27,18 @@ namespace System.Speech.Synthesis
     {
     }
 
-    public sealed class SpeechSynthesizer
+    public class SpeakCompletedEventArgs : AsyncCompletedEventArgs
+    {
+        internal SpeakCompletedEventArgs() : base(null, false, null)
+        {
+        }
+    }
+
+    public sealed class SpeechSynthesizer : IDisposable
     {
         private VoiceGender gGender = VoiceGender.NotSet;
+
+        public event EventHandler<SpeakCompletedEventArgs> SpeakCompleted;
 
         public int Volume { get; set; } = 100;  // 0...100, espeak-ng amplitude
         public int Rate { get; set; }           // -10...10, 10 words a minute a step from espeak-ng's 175
@@ -44,16 +54,32 @@ namespace System.Speech.Synthesis
             var aStartInfo = new ProcessStartInfo("espeak-ng",
                 String.Format("-a {0} -s {1} -v {2} \"{3}\"", Volume, 175 + Rate * 10, sVoice, textToSpeak.Replace("\"", "")));
             aStartInfo.UseShellExecute = false;
+            // SpeakCompleted comes on the caller's thread once espeak-ng has ended.
+            AsyncOperation aOperation = AsyncOperationManager.CreateOperation(null);
+            SendOrPostCallback aCompleted = delegate { SpeakCompleted?.Invoke(this, new SpeakCompletedEventArgs()); };
+            var aProcess = new Process { StartInfo = aStartInfo, EnableRaisingEvents = true };
+            aProcess.Exited += delegate
+            {
+                aProcess.Dispose();
+                aOperation.PostOperationCompleted(aCompleted, null);
+            };
             try
             {
                 // Not waited for, so the caller goes on while it speaks.
-                Process.Start(aStartInfo)?.Dispose();
+                aProcess.Start();
             }
             catch (Win32Exception)
             {
                 // No espeak-ng: nothing is spoken, as with no audio device.
+                aProcess.Dispose();
+                aOperation.PostOperationCompleted(aCompleted, null);
             }
             return new Prompt();
+        }
+
+        public void Dispose()
+        {
+            // Each espeak-ng process is released when it ends, so nothing else is held here.
         }
     }
 }
