@@ -82,7 +82,6 @@ namespace PoE_Hard_Mode
             InitializeComponent();
             //Register hotkey
             int tHotKey_ID = (int)KeyModifier.None;//current hotkey id
-            int tKey = Keys.Z.GetHashCode();//no modifier    
             // Hotkey id 0 with no modifiers; the key is a virtual-key code, Z until LoadSettings
             // reads the saved choice.
             RegisterHotKey(this.Handle, tHotKey_ID, tHotKey_ID, gCustomRollKeyBind);
@@ -143,7 +142,6 @@ namespace PoE_Hard_Mode
                 cbToggleOnOff.Text = "On";
                 gbToggleOnOff = true;
                 int aHotKey_ID = (int)KeyModifier.None;//current hotkey id
-                int aKey = Keys.Z.GetHashCode();//no modifier    
                 RegisterHotKey(this.Handle, aHotKey_ID, aHotKey_ID, gCustomRollKeyBind);
             }
         }
@@ -158,10 +156,6 @@ namespace PoE_Hard_Mode
             if (m.Msg == 0x0312)//check if Message is Hot key by its ID
                                //0x0312 is Hot key ID WM_HOTKEY
             {
-                int modifier = (int)m.LParam & 0xFFFF;
-                int aKey = (int)m.LParam >> 16 & 0xFFFF;
-                int aHotKey_ID_ = (int)m.WParam;
-
                 UpdateRollLabel();
             }
         }
@@ -192,7 +186,7 @@ namespace PoE_Hard_Mode
             
             // giTotalRolls was just incremented, so it is never zero here; 3 wins in 40 rolls show
             // " 7.5%".
-            float aPercentageHit = (float)giTotalTwenties / (float)giTotalRolls * 100;
+            float aPercentageHit = (float)giTotalTwenties / giTotalRolls * 100;
             string sPercent = String.Format(" {0:0.0}%", aPercentageHit);
             lblWinCounter.Text = "Wins " + giTotalTwenties.ToString() + sPercent;
 
@@ -203,8 +197,7 @@ namespace PoE_Hard_Mode
                 lblRollHistory.Text = "";
             }
 
-            string sHistoryString = lblRollHistory.Text;
-            string Last2Rolls = sHistoryString + "   " + aiRoll.ToString();
+            string Last2Rolls = lblRollHistory.Text + "   " + aiRoll.ToString();
             // Each entry is three spaces plus one or two digits, so the oldest whole entry ends
             // where the next entry's spaces begin.
             if (Last2Rolls.Length >= 26)
@@ -239,7 +232,6 @@ namespace PoE_Hard_Mode
             int aHotKey_ID = (int)KeyModifier.None;//current hotkey id
             UnregisterHotKey(this.Handle, aHotKey_ID);
             // Register new hotkey
-            aHotKey_ID = (int)KeyModifier.None;//current hotkey id
             RegisterHotKey(this.Handle, aHotKey_ID, aHotKey_ID, gCustomRollKeyBind);
 
             
@@ -299,7 +291,6 @@ namespace PoE_Hard_Mode
             int aHotKey_ID = (int)KeyModifier.None;//current hotkey id
             // Frees id 0, registered by the constructor, before binding the loaded key.
             UnregisterHotKey(this.Handle, aHotKey_ID);
-            aHotKey_ID = (int)KeyModifier.None;//current hotkey id
             RegisterHotKey(this.Handle, aHotKey_ID, aHotKey_ID, gCustomRollKeyBind);
         }
 
