@@ -197,14 +197,14 @@ namespace PoE_Hard_Mode
                 lblRollHistory.Text = "";
             }
 
-            string Last2Rolls = lblRollHistory.Text + "   " + aiRoll.ToString();
+            string sRollHistory = lblRollHistory.Text + "   " + aiRoll.ToString();
             // Each entry is three spaces plus one or two digits, so the oldest whole entry ends
             // where the next entry's spaces begin.
-            if (Last2Rolls.Length >= 26)
+            if (sRollHistory.Length >= 26)
             {
-                Last2Rolls = Last2Rolls.Remove(0, Last2Rolls.IndexOf("   ", 3));
+                sRollHistory = sRollHistory.Remove(0, sRollHistory.IndexOf("   ", 3));
             }
-            lblRollHistory.Text = Last2Rolls;
+            lblRollHistory.Text = sRollHistory;
 
 
         }
