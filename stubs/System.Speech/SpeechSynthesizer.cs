@@ -58,11 +58,12 @@ namespace System.Speech.Synthesis
             AsyncOperation aOperation = AsyncOperationManager.CreateOperation(null);
             SendOrPostCallback aCompleted = delegate { SpeakCompleted?.Invoke(this, new SpeakCompletedEventArgs()); };
             var aProcess = new Process { StartInfo = aStartInfo, EnableRaisingEvents = true };
-            aProcess.Exited += delegate
+            EventHandler aEnded = delegate
             {
                 aProcess.Dispose();
                 aOperation.PostOperationCompleted(aCompleted, null);
             };
+            aProcess.Exited += aEnded;
             try
             {
                 // Not waited for, so the caller goes on while it speaks.
@@ -71,8 +72,7 @@ namespace System.Speech.Synthesis
             catch (Win32Exception)
             {
                 // No espeak-ng: nothing is spoken, as with no audio device.
-                aProcess.Dispose();
-                aOperation.PostOperationCompleted(aCompleted, null);
+                aEnded(aProcess, EventArgs.Empty);
             }
             return new Prompt();
         }
